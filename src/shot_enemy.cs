@@ -1,0 +1,185 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+using System.Collections;
+
+[Serializable]
+public class shot_enemy : MonoBehaviour
+{
+	public GameObject shotpoint;
+
+	private int shot_flg;
+
+	public GameObject target;
+
+	public UnityScript.Lang.Array ins_array;
+
+	public GameObject shot1_prefab;
+
+	public GameObject shot2_prefab;
+
+	public int shot_pat;
+
+	public int shot_speed;
+
+	public int shot_remove_distance;
+
+	public shot_enemy()
+	{
+		ins_array = new UnityScript.Lang.Array();
+		shot_speed = 20;
+		shot_remove_distance = 20;
+	}
+
+	public virtual IEnumerator Start()
+	{
+		for (;;)
+		{
+			if (shot_pat == 1)
+			{
+				shot_set_normal_1();
+			}
+			if (shot_pat == 2)
+			{
+				shot_set_circle();
+			}
+			// Fires once every 3 seconds; a shot_pat other than 1 or 2 fires nothing.
+			yield return new WaitForSeconds(3f);
+		}
+	}
+
+	public virtual void Update()
+	{
+		// Bullets freeze while global.talking is nonzero.
+		if (global.talking == 0)
+		{
+			shot_move();
+		}
+	}
+
+	public virtual void shot_set_normal_1()
+	{
+		GameObject item = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, shotpoint.transform.position, shotpoint.transform.rotation);
+		ins_array.Push(item);
+	}
+
+	public virtual void shot_move()
+	{
+		int index = 0;
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(ins_array);
+		while (enumerator.MoveNext())
+		{
+			object current = enumerator.Current;
+			if (!(current is GameObject))
+			{
+				current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(GameObject));
+			}
+			GameObject gameObject = (GameObject)current;
+			// Entries already destroyed elsewhere test false here and are left in the array
+			// without being moved.
+			if ((bool)gameObject)
+			{
+				move_pattern1(gameObject);
+				UnityRuntimeServices.Update(enumerator, gameObject);
+				// Bullets farther than shot_remove_distance from this enemy are destroyed and
+				// dropped from ins_array, so the list only tracks live shots.
+				if (!((double)Vector3.Distance(gameObject.transform.position, base.gameObject.transform.position) <= shot_remove_distance))
+				{
+					UnityEngine.Object.Destroy(gameObject);
+					UnityRuntimeServices.Update(enumerator, gameObject);
+					// Splicing while enumerating shifts later items down one slot, and index keeps
+					// counting, so the next bullet after a removed one may be skipped or
+					// misindexed this frame.
+					ins_array.splice(index, 1, new object[0]);
+				}
+			}
+			index++;
+		}
+	}
+
+	public virtual void shot_set_circle()
+	{
+		int num = 0;
+		float num2 = 0f;
+		float num3 = 0f;
+		float num4 = 0f;
+		GameObject gameObject = null;
+		num = 6;
+		num3 = 1f;
+		num4 = 1.3f;
+		GameObject gameObject2 = null;
+		gameObject2 = base.gameObject;
+		// Six shots at 1 radian apart cover about 6 radians, slightly under a full turn.
+		for (int i = 0; i < num; i++)
+		{
+			// Spawn points sit on a circle of radius num4 (1.3) around this enemy, 5 units above
+			// it, one every num3 (1 radian) of angle.
+			Vector3 position = new Vector3(gameObject2.transform.position.x + Mathf.Cos(num2) * num4, gameObject2.transform.position.y + 5f, gameObject2.transform.position.z + Mathf.Sin(num2) * num4);
+			gameObject = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, position, gameObject2.transform.rotation);
+			// Converts the ring angle to degrees using 3.14 for pi, so 1 radian becomes about 57.3
+			// degrees.
+			float num6 = num2 * 180f / 3.14f;
+			// Facing is mirrored and offset by 80 degrees, e.g. the second shot at about 57.3
+			// degrees gets y = 22.7.
+			float num7 = (0f - num6) + 80f;
+			Vector3 eulerAngles = gameObject.transform.eulerAngles;
+			eulerAngles.y = num7;
+			gameObject.transform.eulerAngles = eulerAngles;
+			ins_array.Push(gameObject);
+			num2 += num3;
+		}
+	}
+
+	public virtual void move_pattern1(GameObject gobj)
+	{
+		// When the result is non-null, every Transform in the bullet's hierarchy, the root
+		// included, is advanced along its own forward axis.
+		if (gobj.GetComponentsInChildren(typeof(Transform)) != null)
+		{
+			UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+			array = (UnityScript.Lang.Array)gobj.GetComponentsInChildren(typeof(Transform));
+			System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
+			while (enumerator.MoveNext())
+			{
+				object current = enumerator.Current;
+				if (!(current is Transform))
+				{
+					current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Transform));
+				}
+				Transform transform = (Transform)current;
+				transform.position += transform.forward * Time.deltaTime * (float)shot_speed;
+				UnityRuntimeServices.Update(enumerator, transform);
+			}
+		}
+		else
+		{
+			// This branch also spins the bullet 10 degrees per frame about y, so its path curves.
+			gobj.transform.position += gobj.transform.forward * Time.deltaTime * (float)shot_speed;
+			float y = gobj.transform.eulerAngles.y + 10f;
+			Vector3 eulerAngles = gobj.transform.eulerAngles;
+			eulerAngles.y = y;
+			gobj.transform.eulerAngles = eulerAngles;
+		}
+	}
+
+	public virtual void move_pattern2(GameObject gobj)
+	{
+	}
+
+	public virtual void move_pattern10(GameObject gobj)
+	{
+		gobj.transform.position += gobj.transform.forward * Time.deltaTime * (float)shot_speed;
+		float x = gobj.transform.position.x;
+		Vector3 position = gobj.transform.position;
+		// Adds a sideways wobble of at most 0.1 units that oscillates at 6 radians per second of
+		// game time.
+		position.x = x + Mathf.Sin(Time.time * 6f) / 10f;
+		gobj.transform.position = position;
+	}
+
+	public virtual void Main()
+	{
+		shot_pat = 1;
+	}
+}
