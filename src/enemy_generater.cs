@@ -116,9 +116,7 @@ if (cflg == 0 && dflg == 1) {StartCoroutine_Auto(generate());}
 		else {nowcooltime = nowcooltime + 1;}
 		
 		
-		// nowcooltime is never reset, so after the first refill every later empty round refills at
-		// once.
-		if (cooltime < nowcooltime && loop == 1){nownum = maxnum;}
+		if (cooltime < nowcooltime && loop == 1){nownum = maxnum; nowcooltime = 0;}
 		
 		
 			//インターバル

@@ -44,11 +44,11 @@ public class hpbarkanri : MonoBehaviour
             rect.width = hf;
             guiTexture.pixelInset = rect;
         }
-        // Half mode: a third of the width (max about 33 px) and 5 px tall, for small bars.
+        // Half mode: half of the width (max 50 px) and 5 px tall, for small bars.
         if (harf == 1)
         {
             Rect rect = guiTexture.pixelInset;
-            rect.width = hf / 3;
+            rect.width = hf / 2;
             guiTexture.pixelInset = rect;
             rect = guiTexture.pixelInset;
             rect.height = 5;

@@ -82,8 +82,7 @@ public GameObject target;
 		// of frame rate.
 		if (axis == "x") {transform.Rotate((speed * Time.deltaTime), 0 * Time.deltaTime, 0 * Time.deltaTime);}
 		if (axis == "y") {transform.Rotate(0 * Time.deltaTime, (speed * Time.deltaTime), 0 * Time.deltaTime);}
-		// The z case turns about x and z together, not z alone.
-		if (axis == "z") {transform.Rotate((speed * Time.deltaTime), 0 * Time.deltaTime, (speed * Time.deltaTime));}
+		if (axis == "z") {transform.Rotate(0 * Time.deltaTime, 0 * Time.deltaTime, (speed * Time.deltaTime));}
 	}
 		
 	if (pattern == 1) {
