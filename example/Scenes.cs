@@ -252,10 +252,10 @@ public static class Scenes
 
 		if (stage >= 3)
 		{
-			Path("Path1", new Vector3(-12, 1, 12), new Vector3(0, 1, 3), new Vector3(12, 1, 12));
-			Path("Path2", new Vector3(12, 1, 12), new Vector3(0, 1, -3), new Vector3(-12, 1, 12));
-			Path("Path3", new Vector3(-12, 1, -6), new Vector3(0, 1, 8), new Vector3(12, 1, -6));
-			Path("Path4", new Vector3(0, 1, 14), new Vector3(-8, 1, 6), new Vector3(8, 1, 6));
+			Path("Path1", new Vector3(-12, 1, 12), new Vector3(0, 1, 7), new Vector3(12, 1, 12));
+			Path("Path2", new Vector3(12, 1, 14), new Vector3(0, 1, 8), new Vector3(-12, 1, 14));
+			Path("Path3", new Vector3(-12, 1, 8), new Vector3(0, 1, 16), new Vector3(12, 1, 8));
+			Path("Path4", new Vector3(0, 1, 14), new Vector3(-8, 1, 8), new Vector3(8, 1, 8));
 		}
 		GameObject enemyshot = Shot("shot_enemy", "enemy", false);
 		Add<status>(enemyshot).hp = 1;
