@@ -251,18 +251,12 @@ namespace UnityEngine
 		}
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 
-		public GUIText guiText { get { return gameObject.guiText; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public Collider collider { get { return gameObject.collider; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-		public Camera camera { get { return gameObject.camera; } }
 
 		// The engine's own components are copied whole.
 		internal virtual Component Clone()
