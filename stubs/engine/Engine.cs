@@ -66,7 +66,7 @@ namespace UnityEngine
 			Time.Advance();
 			Input.BeginFrame();
 			foreach (MonoBehaviour b in Behaviours())
-				if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
+				if (!b.started && b.enabled)
 				{
 					b.started = true;
 					Call(b, "Main", null, false);
@@ -78,7 +78,7 @@ namespace UnityEngine
 			foreach (Routine r in routines.ToArray())
 				r.Resume();
 			foreach (GameObject go in scene.ToArray())
-				if (go.activeInHierarchy && go.animation != null)
+				if (go.animation != null)
 					go.animation.Advance(Time.deltaTime);
 			GUI.widgets.Clear();
 			Each("OnGUI");
@@ -141,7 +141,7 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (MonoBehaviour b in Behaviours())
-				if (b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
+				if (b.started && b.enabled && !b.destroyed)
 					Call(b, message, null, false);
 		}
 

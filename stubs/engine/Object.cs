@@ -57,7 +57,7 @@ namespace UnityEngine
 		{
 			if (!original)
 				throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject source = original is Component ? ((Component) original).gameObject : (GameObject) original;
+			GameObject source = (GameObject) original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = source.Copy(null, map);
 			foreach (KeyValuePair<Object, Object> pair in map)
@@ -81,7 +81,6 @@ namespace UnityEngine
 	{
 		string gameObjectName;
 		public string tag = "Untagged";
-		public bool active = true;
 		internal bool inScene;
 		internal readonly List<Component> components = new List<Component>();
 		public readonly Transform transform;
@@ -103,11 +102,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-
-		internal bool activeInHierarchy
-		{
-			get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-		}
 
 		public Component AddComponent(Type type)
 		{
@@ -178,7 +172,7 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Engine.scene)
-				if (!go.destroyed && go.name == name && go.activeInHierarchy)
+				if (!go.destroyed && go.name == name)
 					return go;
 			return null;
 		}
@@ -187,7 +181,7 @@ namespace UnityEngine
 		{
 			List<GameObject> found = new List<GameObject>();
 			foreach (GameObject go in Engine.scene)
-				if (!go.destroyed && go.tag == tag && go.activeInHierarchy)
+				if (!go.destroyed && go.tag == tag)
 					found.Add(go);
 			return found.ToArray();
 		}
@@ -214,7 +208,6 @@ namespace UnityEngine
 		{
 			GameObject copy = new GameObject(name);
 			copy.tag = tag;
-			copy.active = active;
 			map[this] = copy;
 			map[transform] = copy.transform;
 			copy.transform.parent = parent;

@@ -68,7 +68,7 @@ namespace UnityEngine
 		{
 			List<Collider> found = new List<Collider>();
 			foreach (GameObject go in Engine.scene)
-				if (!go.destroyed && go.activeInHierarchy)
+				if (!go.destroyed)
 					foreach (Component c in go.components)
 						if (c is Collider && ((Collider) c).enabled)
 							found.Add((Collider) c);
@@ -89,7 +89,7 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			foreach (GameObject go in Engine.scene.ToArray())
-				if (go.activeInHierarchy && go.rigidbody != null)
+				if (go.rigidbody != null)
 					go.transform.position = go.transform.position + go.rigidbody.velocity * Time.deltaTime;
 			List<Collider> colliders = Colliders();
 			HashSet<long> now = new HashSet<long>();
