@@ -309,6 +309,7 @@ public static class Scenes
 		Add<hit_enemy>(boss);
 		shot_enemy shots = Add<shot_enemy>(boss);
 		shots.shotpoint = Make("shotpoint", 0, 2, 11, boss.transform);
+		shots.shotpoint.transform.rotation = boss.transform.rotation;
 		shots.shot1_prefab = enemyshot;
 		shots.shot2_prefab = enemyshot;
 		shots.target = kagerou;

@@ -45,7 +45,7 @@ public static class Game
 		Engine.Step();
 	}
 
-	// Advances the dialogue to its end, then lets the attack that the presses started run out.
+	// Advances the dialogue to its end, then runs the night for 2.5 s.
 	public static void Talk()
 	{
 		for (int i = 0; i < 20 && @global.talking == 1; i++)

@@ -102,6 +102,11 @@ public class JobTests
 		Assert.False(Get<GUITexture>("message_window").enabled);
 		Assert.True(Get<hpbargui>("main").enabled);
 		Assert.True(Get<GUIText>("textmahoujin").enabled);
+		// The presses that paged the dialogue started no attack.
+		GameObject usuba = Find("usuba");
+		Assert.False(usuba.animation.IsPlaying("atk3"));
+		Engine.Run(1);
+		Assert.Equal(4, usuba.transform.position.z, 1);
 	}
 
 	[Fact]
@@ -273,7 +278,9 @@ public class JobTests
 		Engine.Run(1);
 		Assert.Equal(start, shot.transform.position);
 		Talk();
-		Assert.True(!shot || Vector3.Distance(shot.transform.position, start) > 1);
+		// The first shot flew at kagerou and cost her a point.
+		Assert.False(shot);
+		Assert.Equal(4, Get<status>("kagerou").hp);
 		int fired = boss.ins_array.length;
 		Engine.Run(1);
 		Assert.Equal(fired + 1, boss.ins_array.length);

@@ -72,8 +72,12 @@ namespace UnityEngine
 					Call(b, "Main", null, false);
 					Call(b, "Start", null, false);
 				}
-			Each("FixedUpdate");
-			Physics.Step();
+			// The fixed step counts scaled time: none while time is stopped.
+			if (Time.timeScale > 0)
+			{
+				Each("FixedUpdate");
+				Physics.Step();
+			}
 			Each("Update");
 			foreach (Routine r in routines.ToArray())
 				r.Resume();
