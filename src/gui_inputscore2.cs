@@ -34,7 +34,8 @@ public int flg;
 		
 		
 		//名前送信ボタン
-		if (GUI.Button(new Rect(xposi + 320, yposi - 25, 120, 50), "スコア送信"))
+		// flg lets the score be sent once.
+		if (GUI.Button(new Rect(xposi + 320, yposi - 25, 120, 50), "スコア送信") && flg == 0)
 		{
 			// Passed through a static field, so post reads whatever is set at the moment it runs.
 			php.inputname = stringToEdit;

@@ -102,7 +102,7 @@ public class hit_enemy : MonoBehaviour
 					hit.gameObject,
 					new Hashtable()
 					{
-						{"position", hit.gameObject.transform.forward * -10},
+						{"position", hit.gameObject.transform.position + hit.gameObject.transform.forward * -10},
 						{"time", 5},
 						{"delay", 1},
 					});

@@ -116,21 +116,20 @@ public GameObject target;
 			if (axis == "x") {
 				transform.position = new Vector3 (firstpos.transform.position.x + Mathf.Cos (angle) * radius, 
 	                                      firstpos.transform.position.y, firstpos.transform.position.z + Mathf.Sin (angle) * radius);
-				// angle is in radians and grows by speed per frame, not per second, so orbit rate
-				// depends on frame rate; speed 2 jumps 2 radians a frame.
-				angle = angle + speed;
+				// angle is in radians and grows by speed per second.
+				angle = angle + speed * Time.deltaTime;
 			}
 			
 			if (axis == "y") {
 				transform.position = new Vector3 (firstpos.transform.position.x, firstpos.transform.position.y + Mathf.Cos (angle) * radius, 
 				                              firstpos.transform.position.z + Mathf.Sin (angle) * radius);
-				angle = angle + speed;
+				angle = angle + speed * Time.deltaTime;
 			}
 			
 			if (axis == "z") {
 				transform.position = new Vector3 (firstpos.transform.position.x + Mathf.Cos (angle) * radius, 
 				                              firstpos.transform.position.y + Mathf.Sin (angle) * radius, firstpos.transform.position.z);
-				angle = angle + speed;
+				angle = angle + speed * Time.deltaTime;
 			}
 		}
 		
@@ -140,19 +139,19 @@ public GameObject target;
 			if (axis == "x") {
 				transform.position = new Vector3 (firstpos.transform.position.x + Mathf.Cos (angle) * radius, 
 				                              firstpos.transform.position.y, firstpos.transform.position.z + Mathf.Sin (angle) * radius);
-				angle = angle + speed;
+				angle = angle + speed * Time.deltaTime;
 			}
 			
 			if (axis == "y") {
 				transform.position = new Vector3 (firstpos.transform.position.x, firstpos.transform.position.y + Mathf.Cos (angle) * radius, 
 	                                      firstpos.transform.position.z + Mathf.Sin (angle) * radius);
-		angle = angle + speed;
+		angle = angle + speed * Time.deltaTime;
 	}
 
 	if (axis == "z") {
 		transform.position = new Vector3 (firstpos.transform.position.x + Mathf.Cos (angle) * radius, 
 		                              firstpos.transform.position.y + Mathf.Sin (angle) * radius, firstpos.transform.position.z);
-		angle = angle + speed;
+		angle = angle + speed * Time.deltaTime;
 	}
 	}}
 	
@@ -268,9 +267,8 @@ public GameObject target;
 			                                       Quaternion.LookRotation (target.transform.position - transform.position), Time.deltaTime * 5);
 		}
 		if (pattern == 10) {
-			// Translate works in local space by default, so passing a world forward vector gives a
-			// direction that depends on the current rotation.
-			transform.Translate (transform.forward * -3 * Time.deltaTime);
+			// Translate works in local space, so this backs away along the object's own facing.
+			transform.Translate (Vector3.forward * -3 * Time.deltaTime);
 		}
 		
 		
@@ -372,12 +370,13 @@ if (pattern == 14) {
 	
 		public virtual void Main()
 	{
-		// Points at this same object, so firstpos moves with it; sway and orbit are computed
-		// around the current position.
-		firstpos = gameObject;
+		// A still object at the start position, so sway and orbit are computed around where the
+		// object began.
+		firstpos = new GameObject("firstpos");
+		firstpos.transform.position = transform.position;
 
-		// Re-finds by name, so target must already be assigned or this throws.
-		target = GameObject.Find(target.name);
+		// Re-finds by name when a target is assigned.
+		if (target) {target = GameObject.Find(target.name);}
 
 	}
 	}

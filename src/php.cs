@@ -39,7 +39,8 @@ public class php : MonoBehaviour
         wwwForm.AddField("score", score);
         WWW gettext = new WWW(url, wwwForm);
         yield return gettext;
-        print("送信が完了しました");
+        // A failed post prints its error instead.
+        print(gettext.error == null ? "送信が完了しました" : gettext.error);
     }
 
     public virtual IEnumerator get_server_ranking()

@@ -113,7 +113,8 @@ public class shot : MonoBehaviour
     public virtual void shot_move()
     {
         int cnt = 0;
-        IEnumerator enumerator1 = UnityRuntimeServices.GetEnumerator(ins_array);
+        // Walks a copy, so a splice below shifts no shot that is still to come.
+        IEnumerator enumerator1 = UnityRuntimeServices.GetEnumerator(ins_array.ToBuiltin(typeof(GameObject)));
         while (enumerator1.MoveNext())
         {
             GameObject game_obj = (GameObject) enumerator1.Current;
@@ -125,10 +126,16 @@ public class shot : MonoBehaviour
                 {
                     UnityEngine.Object.Destroy(game_obj);
                     UnityRuntimeServices.Update(enumerator1, game_obj);
-                    // Removing during iteration shifts later entries down while cnt keeps
-                    // counting, so the next entry may be skipped for one frame.
+                    // The entries after it move down one slot, so cnt steps back with them.
                     ins_array.splice(cnt, 1, new object[]{});
+                    cnt--;
                 }
+            }
+            else
+            {
+                // Shots destroyed by a hit are dropped too.
+                ins_array.splice(cnt, 1, new object[]{});
+                cnt--;
             }
             cnt++;
         }

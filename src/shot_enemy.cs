@@ -67,7 +67,8 @@ public class shot_enemy : MonoBehaviour
 	public virtual void shot_move()
 	{
 		int index = 0;
-		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(ins_array);
+		// Walks a copy, so a splice below shifts no bullet that is still to come.
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(ins_array.ToBuiltin(typeof(GameObject)));
 		while (enumerator.MoveNext())
 		{
 			object current = enumerator.Current;
@@ -76,8 +77,7 @@ public class shot_enemy : MonoBehaviour
 				current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(GameObject));
 			}
 			GameObject gameObject = (GameObject)current;
-			// Entries already destroyed elsewhere test false here and are left in the array
-			// without being moved.
+			// Entries already destroyed elsewhere test false here and are dropped from the array.
 			if ((bool)gameObject)
 			{
 				move_pattern1(gameObject);
@@ -88,11 +88,15 @@ public class shot_enemy : MonoBehaviour
 				{
 					UnityEngine.Object.Destroy(gameObject);
 					UnityRuntimeServices.Update(enumerator, gameObject);
-					// Splicing while enumerating shifts later items down one slot, and index keeps
-					// counting, so the next bullet after a removed one may be skipped or
-					// misindexed this frame.
+					// The items after it move down one slot, so index steps back with them.
 					ins_array.splice(index, 1, new object[0]);
+					index--;
 				}
+			}
+			else
+			{
+				ins_array.splice(index, 1, new object[0]);
+				index--;
 			}
 			index++;
 		}

@@ -330,9 +330,9 @@ public class stage : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns 0 only when all five generators enemypoint1 to enemypoint5 report nownum 0, and 1 if
-	/// any has a nonzero count; each of the five objects must exist or GetComponent is called on
-	/// null.
+	/// Returns 1 only when all five generators enemypoint1 to enemypoint5 report nownum 0, and 0 if
+	/// any has a nonzero count, as stage2.enemy_zerochk does; each of the five objects must exist or
+	/// GetComponent is called on null.
 	/// </summary>
 	public virtual int enemy_zerochk()
 	{

@@ -200,7 +200,22 @@ public class JobTests
 		jumper.AddComponent<Rigidbody>();
 		GameObject fader = Enemy(1, new Vector3(8, 0, -8), 12);
 		GameObject watcher = Enemy(1, new Vector3(-8, 0, 8), 14);
-		Engine.Run(1);
+		GameObject swayer = Enemy(1, new Vector3(8, 0, 0), 1);
+		GameObject orbiter = Enemy(1, new Vector3(0, 0, -8), 2);
+		GameObject backer = Enemy(1, new Vector3(-8, 0, 0), 10);
+		backer.transform.rotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
+		Engine.Step();
+		// The sway and the orbit stay around where they began, the orbit turning smoothly.
+		for (int i = 0; i < 49; i++)
+		{
+			Vector3 orbit = orbiter.transform.position;
+			Engine.Step();
+			Assert.InRange(swayer.transform.position.x, 7.85f, 8.15f);
+			Near(0.15f, Vector3.Distance(new Vector3(0, 0, -8), orbiter.transform.position), 0.01f);
+			Assert.True(Vector3.Distance(orbit, orbiter.transform.position) < 0.01f);
+		}
+		// Pattern 10 backs away from where it faces.
+		Near(0, Vector3.Distance(new Vector3(-11, 0, 0), backer.transform.position), 0.1f);
 		Assert.True(Vector3.Distance(chaser.transform.position, Vector3.zero) < Vector3.Distance(new Vector3(8, 0, 8), Vector3.zero) - 1);
 		Assert.True(jumper.transform.position.y > 1);
 		Assert.True(fader.renderer.material.color.a < 0.1f);
@@ -284,6 +299,26 @@ public class JobTests
 		int fired = boss.ins_array.length;
 		Engine.Run(1);
 		Assert.Equal(fired + 1, boss.ins_array.length);
+		// A ring: each bullet moves every frame until it is out of range, also when the one
+		// before it in the list leaves in the same frame.
+		Calm();
+		boss.shot_pat = 2;
+		GameObject[] ring = { };
+		for (int i = 0; i < 200 && ring.Length == 0; i++)
+		{
+			Engine.Step();
+			ring = GameObject.FindGameObjectsWithTag("enemy");
+		}
+		Assert.Equal(6, ring.Length);
+		for (int n = 0; n < 200 && ring.Any(b => b); n++)
+		{
+			Vector3[] at = ring.Select(b => b ? b.transform.position : Vector3.zero).ToArray();
+			Engine.Step();
+			for (int i = 0; i < ring.Length; i++)
+				if (ring[i])
+					Assert.Equal(0.4f, Vector3.Distance(at[i], ring[i].transform.position), 3);
+		}
+		Assert.DoesNotContain(ring, b => b);
 	}
 
 	[Fact]

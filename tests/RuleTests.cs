@@ -82,6 +82,13 @@ public class RuleTests
 		Assert.Equal(0, @global.score);
 		Engine.Run(2);
 		Assert.True(Vector3.Distance(hit, tough.transform.position) > 3);
+		// One hit alone: knocked 10 back from where it faces, after a second and over 5 s.
+		GameObject lone = Enemy(1, new Vector3(8, 0, 10));
+		lone.GetComponent<status>().hp = 10;
+		Engine.Step();
+		lone.GetComponent<hit_enemy>().StartCoroutine(lone.GetComponent<hit_enemy>().death_chk(lone));
+		Engine.Run(6.1f);
+		Near(0, Vector3.Distance(new Vector3(8, 0, 0), lone.transform.position));
 	}
 
 	[Fact]

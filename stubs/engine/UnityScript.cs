@@ -45,6 +45,14 @@ namespace UnityScript.Lang
 			return removed;
 		}
 
+		// The items in a built-in array of the given element type.
+		public System.Array ToBuiltin(System.Type type)
+		{
+			System.Array builtin = System.Array.CreateInstance(type, items.Count);
+			((ICollection) items).CopyTo(builtin, 0);
+			return builtin;
+		}
+
 		public static implicit operator Array(System.Array values)
 		{
 			Array array = new Array();
