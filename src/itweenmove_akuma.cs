@@ -20,38 +20,34 @@ public class itweenmove_akuma : MonoBehaviour
 			this.rand = UnityEngine.Random.Range(0, 4);
 			if (RuntimeServices.EqualityOperator(this.rand, 0))
 			{
-				GameObject gameObject = ((Component)this).gameObject;
 				Hashtable args = new Boo.Lang.Hash();
-				((Hashtable)((Hashtable)args)).Add((object)"Path", (object)iTweenPath.GetPath("Path1"));
-				((Hashtable)((Hashtable)args)).Add((object)"Time", (object)15);
-				iTween.MoveTo(gameObject, (Hashtable)(Hashtable)args);
+				args.Add("Path", iTweenPath.GetPath("Path1"));
+				args.Add("Time", 15);
+				iTween.MoveTo(gameObject, args);
 			}
 			if (RuntimeServices.EqualityOperator(this.rand, 1))
 			{
-				GameObject gameObject2 = ((Component)this).gameObject;
-				Hashtable args2 = new Boo.Lang.Hash();
-				((Hashtable)((Hashtable)args2)).Add((object)"Path", (object)iTweenPath.GetPath("Path2"));
-				((Hashtable)((Hashtable)args2)).Add((object)"Time", (object)15);
-				iTween.MoveTo(gameObject2, (Hashtable)(Hashtable)args2);
+				Hashtable args = new Boo.Lang.Hash();
+				args.Add("Path", iTweenPath.GetPath("Path2"));
+				args.Add("Time", 15);
+				iTween.MoveTo(gameObject, args);
 			}
 			if (RuntimeServices.EqualityOperator(this.rand, 2))
 			{
-				GameObject gameObject3 = ((Component)this).gameObject;
-				Hashtable args3 = new Boo.Lang.Hash();
-				((Hashtable)((Hashtable)args3)).Add((object)"Path", (object)iTweenPath.GetPath("Path3"));
-				((Hashtable)((Hashtable)args3)).Add((object)"Time", (object)15);
-				iTween.MoveTo(gameObject3, (Hashtable)(Hashtable)args3);
+				Hashtable args = new Boo.Lang.Hash();
+				args.Add("Path", iTweenPath.GetPath("Path3"));
+				args.Add("Time", 15);
+				iTween.MoveTo(gameObject, args);
 			}
 			if (RuntimeServices.EqualityOperator(this.rand, 3))
 			{
-				GameObject gameObject4 = ((Component)this).gameObject;
-				Hashtable args4 = new Boo.Lang.Hash();
-				((Hashtable)((Hashtable)args4)).Add((object)"Path", (object)iTweenPath.GetPath("Path4"));
-				((Hashtable)((Hashtable)args4)).Add((object)"Time", (object)15);
-				iTween.MoveTo(gameObject4, (Hashtable)(Hashtable)args4);
+				Hashtable args = new Boo.Lang.Hash();
+				args.Add("Path", iTweenPath.GetPath("Path4"));
+				args.Add("Time", 15);
+				iTween.MoveTo(gameObject, args);
 			}
 			// Any interval shorter than the 15 s tween time causes the overlap described above.
-			yield return new WaitForSeconds((float)5);
+			yield return new WaitForSeconds(5);
 		}
 	}
 }

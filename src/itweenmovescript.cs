@@ -20,12 +20,11 @@ public class itweenmovescript : MonoBehaviour
 
 	public void Start()
 	{
-		GameObject gameObject = ((Component)this).gameObject;
 		Hashtable args = new Boo.Lang.Hash();
-		((Hashtable)((Hashtable)args)).Add((object)"Path", (object)iTweenPath.GetPath("Path1"));
-		((Hashtable)((Hashtable)args)).Add((object)"oncomplete", (object)"finish");
-		((Hashtable)((Hashtable)args)).Add((object)"Time", (object)this.time);
-		iTween.MoveTo(gameObject, (Hashtable)(Hashtable)args);
+		args.Add("Path", iTweenPath.GetPath("Path1"));
+		args.Add("oncomplete", "finish");
+		args.Add("Time", this.time);
+		iTween.MoveTo(gameObject, args);
 	}
 
 	public void Update()
@@ -37,7 +36,7 @@ public class itweenmovescript : MonoBehaviour
 		// Any other loop value stops the object at the end of the path without destroying it.
 		if (this.loop == 0)
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		if (this.loop != 1)
 		{
@@ -45,42 +44,38 @@ public class itweenmovescript : MonoBehaviour
 		}
 		// The max is exclusive, so this gives 0–3, one per path, and each new tween calls finish
 		// again.
-		int num = UnityEngine.Random.Range(0, 4);
-		if (num == 0)
+		int rand = UnityEngine.Random.Range(0, 4);
+		if (rand == 0)
 		{
-			GameObject gameObject = ((Component)this).gameObject;
 			Hashtable args = new Boo.Lang.Hash();
-			((Hashtable)((Hashtable)args)).Add((object)"Path", (object)iTweenPath.GetPath("Path1"));
-			((Hashtable)((Hashtable)args)).Add((object)"oncomplete", (object)"finish");
-			((Hashtable)((Hashtable)args)).Add((object)"Time", (object)15);
-			iTween.MoveTo(gameObject, (Hashtable)(Hashtable)args);
+			args.Add("Path", iTweenPath.GetPath("Path1"));
+			args.Add("oncomplete", "finish");
+			args.Add("Time", 15);
+			iTween.MoveTo(gameObject, args);
 		}
-		if (num == 1)
+		if (rand == 1)
 		{
-			GameObject gameObject2 = ((Component)this).gameObject;
-			Hashtable args2 = new Boo.Lang.Hash();
-			((Hashtable)((Hashtable)args2)).Add((object)"Path", (object)iTweenPath.GetPath("Path2"));
-			((Hashtable)((Hashtable)args2)).Add((object)"oncomplete", (object)"finish");
-			((Hashtable)((Hashtable)args2)).Add((object)"Time", (object)15);
-			iTween.MoveTo(gameObject2, (Hashtable)(Hashtable)args2);
+			Hashtable args = new Boo.Lang.Hash();
+			args.Add("Path", iTweenPath.GetPath("Path2"));
+			args.Add("oncomplete", "finish");
+			args.Add("Time", 15);
+			iTween.MoveTo(gameObject, args);
 		}
-		if (num == 2)
+		if (rand == 2)
 		{
-			GameObject gameObject3 = ((Component)this).gameObject;
-			Hashtable args3 = new Boo.Lang.Hash();
-			((Hashtable)((Hashtable)args3)).Add((object)"Path", (object)iTweenPath.GetPath("Path3"));
-			((Hashtable)((Hashtable)args3)).Add((object)"oncomplete", (object)"finish");
-			((Hashtable)((Hashtable)args3)).Add((object)"Time", (object)15);
-			iTween.MoveTo(gameObject3, (Hashtable)(Hashtable)args3);
+			Hashtable args = new Boo.Lang.Hash();
+			args.Add("Path", iTweenPath.GetPath("Path3"));
+			args.Add("oncomplete", "finish");
+			args.Add("Time", 15);
+			iTween.MoveTo(gameObject, args);
 		}
-		if (num == 3)
+		if (rand == 3)
 		{
-			GameObject gameObject4 = ((Component)this).gameObject;
-			Hashtable args4 = new Boo.Lang.Hash();
-			((Hashtable)((Hashtable)args4)).Add((object)"Path", (object)iTweenPath.GetPath("Path4"));
-			((Hashtable)((Hashtable)args4)).Add((object)"oncomplete", (object)"finish");
-			((Hashtable)((Hashtable)args4)).Add((object)"Time", (object)15);
-			iTween.MoveTo(gameObject4, (Hashtable)(Hashtable)args4);
+			Hashtable args = new Boo.Lang.Hash();
+			args.Add("Path", iTweenPath.GetPath("Path4"));
+			args.Add("oncomplete", "finish");
+			args.Add("Time", 15);
+			iTween.MoveTo(gameObject, args);
 		}
 	}
 }

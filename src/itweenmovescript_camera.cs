@@ -11,12 +11,11 @@ public class itweenmovescript_camera : MonoBehaviour
 	/// </summary>
 	public void Start()
 	{
-		GameObject gameObject = ((Component)this).gameObject;
 		Hashtable args = new Boo.Lang.Hash();
-		((Hashtable)((Hashtable)args)).Add((object)"Path", (object)iTweenPath.GetPath("Path1"));
-		((Hashtable)((Hashtable)args)).Add((object)"oncomplete", (object)"finish");
-		((Hashtable)((Hashtable)args)).Add((object)"Time", (object)8);
-		iTween.MoveTo(gameObject, (Hashtable)(Hashtable)args);
+		args.Add("Path", iTweenPath.GetPath("Path1"));
+		args.Add("oncomplete", "finish");
+		args.Add("Time", 8);
+		iTween.MoveTo(gameObject, args);
 	}
 
 	public void Update()

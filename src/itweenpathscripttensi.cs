@@ -20,29 +20,26 @@ public class itweenpathscripttensi : MonoBehaviour
 			this.rand = UnityEngine.Random.Range(0, 3);
 			if (RuntimeServices.EqualityOperator(this.rand, 0))
 			{
-				GameObject gameObject = ((Component)this).gameObject;
 				Hashtable args = new Boo.Lang.Hash();
-				((Hashtable)((Hashtable)args)).Add((object)"Path", (object)iTweenPath.GetPath("Path10"));
-				((Hashtable)((Hashtable)args)).Add((object)"Time", (object)40);
-				iTween.MoveTo(gameObject, (Hashtable)(Hashtable)args);
+				args.Add("Path", iTweenPath.GetPath("Path10"));
+				args.Add("Time", 40);
+				iTween.MoveTo(gameObject, args);
 			}
 			if (RuntimeServices.EqualityOperator(this.rand, 1))
 			{
-				GameObject gameObject2 = ((Component)this).gameObject;
-				Hashtable args2 = new Boo.Lang.Hash();
-				((Hashtable)((Hashtable)args2)).Add((object)"Path", (object)iTweenPath.GetPath("Path11"));
-				((Hashtable)((Hashtable)args2)).Add((object)"Time", (object)40);
-				iTween.MoveTo(gameObject2, (Hashtable)(Hashtable)args2);
+				Hashtable args = new Boo.Lang.Hash();
+				args.Add("Path", iTweenPath.GetPath("Path11"));
+				args.Add("Time", 40);
+				iTween.MoveTo(gameObject, args);
 			}
 			if (RuntimeServices.EqualityOperator(this.rand, 2))
 			{
-				GameObject gameObject3 = ((Component)this).gameObject;
-				Hashtable args3 = new Boo.Lang.Hash();
-				((Hashtable)((Hashtable)args3)).Add((object)"Path", (object)iTweenPath.GetPath("Path12"));
-				((Hashtable)((Hashtable)args3)).Add((object)"Time", (object)40);
-				iTween.MoveTo(gameObject3, (Hashtable)(Hashtable)args3);
+				Hashtable args = new Boo.Lang.Hash();
+				args.Add("Path", iTweenPath.GetPath("Path12"));
+				args.Add("Time", 40);
+				iTween.MoveTo(gameObject, args);
 			}
-			yield return new WaitForSeconds((float)7);
+			yield return new WaitForSeconds(7);
 		}
 	}
 
@@ -59,30 +56,27 @@ public class itweenpathscripttensi : MonoBehaviour
 		this.rand = UnityEngine.Random.Range(0, 3);
 		if (RuntimeServices.EqualityOperator(this.rand, 0))
 		{
-			GameObject gameObject = ((Component)this).gameObject;
 			Hashtable args = new Boo.Lang.Hash();
-			((Hashtable)((Hashtable)args)).Add((object)"Path", (object)iTweenPath.GetPath("Path10"));
-			((Hashtable)((Hashtable)args)).Add((object)"oncomplete", (object)"finish");
-			((Hashtable)((Hashtable)args)).Add((object)"Time", (object)5);
-			iTween.MoveTo(gameObject, (Hashtable)(Hashtable)args);
+			args.Add("Path", iTweenPath.GetPath("Path10"));
+			args.Add("oncomplete", "finish");
+			args.Add("Time", 5);
+			iTween.MoveTo(gameObject, args);
 		}
 		if (RuntimeServices.EqualityOperator(this.rand, 1))
 		{
-			GameObject gameObject2 = ((Component)this).gameObject;
-			Hashtable args2 = new Boo.Lang.Hash();
-			((Hashtable)((Hashtable)args2)).Add((object)"Path", (object)iTweenPath.GetPath("Path11"));
-			((Hashtable)((Hashtable)args2)).Add((object)"oncomplete", (object)"finish");
-			((Hashtable)((Hashtable)args2)).Add((object)"Time", (object)5);
-			iTween.MoveTo(gameObject2, (Hashtable)(Hashtable)args2);
+			Hashtable args = new Boo.Lang.Hash();
+			args.Add("Path", iTweenPath.GetPath("Path11"));
+			args.Add("oncomplete", "finish");
+			args.Add("Time", 5);
+			iTween.MoveTo(gameObject, args);
 		}
 		if (RuntimeServices.EqualityOperator(this.rand, 2))
 		{
-			GameObject gameObject3 = ((Component)this).gameObject;
-			Hashtable args3 = new Boo.Lang.Hash();
-			((Hashtable)((Hashtable)args3)).Add((object)"Path", (object)iTweenPath.GetPath("Path12"));
-			((Hashtable)((Hashtable)args3)).Add((object)"oncomplete", (object)"finish");
-			((Hashtable)((Hashtable)args3)).Add((object)"Time", (object)5);
-			iTween.MoveTo(gameObject3, (Hashtable)(Hashtable)args3);
+			Hashtable args = new Boo.Lang.Hash();
+			args.Add("Path", iTweenPath.GetPath("Path12"));
+			args.Add("oncomplete", "finish");
+			args.Add("Time", 5);
+			iTween.MoveTo(gameObject, args);
 		}
 	}
 }
