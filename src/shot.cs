@@ -150,11 +150,11 @@ public class shot : MonoBehaviour
         int num = 0;
         float start_rector = 0.0f;
         float step_rector = 0.0f;
-        float radians = 0.0f;
+        float radius = 0.0f;
         GameObject inst_obj = null;
         num = 4;
         step_rector = 1;
-        radians = 1.3f;
+        radius = 1.3f;
         shot_speed = 20;
         shot_remove_distance = 20;
         GameObject local_obj = null;
@@ -166,9 +166,9 @@ public class shot : MonoBehaviour
                 (GameObject) UnityEngine.Object.Instantiate(
                     shot1_prefab, 
                     new Vector3(
-                        local_obj.transform.position.x + Mathf.Cos(start_rector) * radians, 
+                        local_obj.transform.position.x + Mathf.Cos(start_rector) * radius, 
                         local_obj.transform.position.y + 5, 
-                        local_obj.transform.position.z + Mathf.Sin(start_rector) * radians
+                        local_obj.transform.position.z + Mathf.Sin(start_rector) * radius
                     )
                     , 
                     local_obj.transform.rotation
@@ -194,11 +194,11 @@ public class shot : MonoBehaviour
         int num = 0;
         float start_rector = 0.0f;
         float step_rector = 0.0f;
-        float radians = 0.0f;
+        float radius = 0.0f;
         GameObject inst_obj = null;
         num = 6;
         step_rector = 1;
-        radians = 1.3f;
+        radius = 1.3f;
         shot_speed = 20;
         shot_remove_distance = 25;
         GameObject local_obj = null;
@@ -210,9 +210,9 @@ public class shot : MonoBehaviour
                 (GameObject) UnityEngine.Object.Instantiate(
                     shot1_prefab, 
                     new Vector3(
-                        local_obj.transform.position.x + Mathf.Cos(start_rector) * radians, 
+                        local_obj.transform.position.x + Mathf.Cos(start_rector) * radius, 
                         local_obj.transform.position.y + 5, 
-                        local_obj.transform.position.z + Mathf.Sin(start_rector) * radians
+                        local_obj.transform.position.z + Mathf.Sin(start_rector) * radius
                     )
                     , 
                     local_obj.transform.rotation
@@ -236,11 +236,11 @@ public class shot : MonoBehaviour
         int num = 0;
         float start_rector = 0.0f;
         float step_rector = 0.0f;
-        float radians = 0.0f;
+        float radius = 0.0f;
         GameObject inst_obj = null;
         num = 4;
         step_rector = 1;
-        radians = 1.3f;
+        radius = 1.3f;
         shot_speed = 40;
         shot_remove_distance = 30;
         GameObject local_obj = null;
@@ -252,9 +252,9 @@ public class shot : MonoBehaviour
                 (GameObject) UnityEngine.Object.Instantiate(
                     shot2_prefab, 
                     new Vector3(
-                        local_obj.transform.position.x + Mathf.Cos(start_rector) * radians, 
+                        local_obj.transform.position.x + Mathf.Cos(start_rector) * radius, 
                         local_obj.transform.position.y + 5, 
-                        local_obj.transform.position.z + Mathf.Sin(start_rector) * radians
+                        local_obj.transform.position.z + Mathf.Sin(start_rector) * radius
                     )
                     , 
                     local_obj.transform.rotation

@@ -76,18 +76,18 @@ public class shot_enemy : MonoBehaviour
 			{
 				current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(GameObject));
 			}
-			GameObject gameObject = (GameObject)current;
+			GameObject game_obj = (GameObject)current;
 			// Entries already destroyed elsewhere test false here and are dropped from the array.
-			if ((bool)gameObject)
+			if (game_obj)
 			{
-				move_pattern1(gameObject);
-				UnityRuntimeServices.Update(enumerator, gameObject);
+				move_pattern1(game_obj);
+				UnityRuntimeServices.Update(enumerator, game_obj);
 				// Bullets farther than shot_remove_distance from this enemy are destroyed and
 				// dropped from ins_array, so the list only tracks live shots.
-				if (!((double)Vector3.Distance(gameObject.transform.position, base.gameObject.transform.position) <= shot_remove_distance))
+				if (!(Vector3.Distance(game_obj.transform.position, gameObject.transform.position) <= shot_remove_distance))
 				{
-					UnityEngine.Object.Destroy(gameObject);
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					UnityEngine.Object.Destroy(game_obj);
+					UnityRuntimeServices.Update(enumerator, game_obj);
 					// The items after it move down one slot, so index steps back with them.
 					ins_array.splice(index, 1, new object[0]);
 					index--;
@@ -105,33 +105,33 @@ public class shot_enemy : MonoBehaviour
 	public virtual void shot_set_circle()
 	{
 		int num = 0;
-		float num2 = 0f;
-		float num3 = 0f;
-		float num4 = 0f;
-		GameObject gameObject = null;
+		float start_rector = 0f;
+		float step_rector = 0f;
+		float radius = 0f;
+		GameObject inst_obj = null;
 		num = 6;
-		num3 = 1f;
-		num4 = 1.3f;
-		GameObject gameObject2 = null;
-		gameObject2 = base.gameObject;
+		step_rector = 1f;
+		radius = 1.3f;
+		GameObject local_obj = null;
+		local_obj = gameObject;
 		// Six shots at 1 radian apart cover about 6 radians, slightly under a full turn.
 		for (int i = 0; i < num; i++)
 		{
-			// Spawn points sit on a circle of radius num4 (1.3) around this enemy, 5 units above
-			// it, one every num3 (1 radian) of angle.
-			Vector3 position = new Vector3(gameObject2.transform.position.x + Mathf.Cos(num2) * num4, gameObject2.transform.position.y + 5f, gameObject2.transform.position.z + Mathf.Sin(num2) * num4);
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, position, gameObject2.transform.rotation);
+			// Spawn points sit on a circle of radius 1.3 around this enemy, 5 units above it, one
+			// every radian of angle.
+			Vector3 position = new Vector3(local_obj.transform.position.x + Mathf.Cos(start_rector) * radius, local_obj.transform.position.y + 5f, local_obj.transform.position.z + Mathf.Sin(start_rector) * radius);
+			inst_obj = (GameObject)UnityEngine.Object.Instantiate(shot1_prefab, position, local_obj.transform.rotation);
 			// Converts the ring angle to degrees using 3.14 for pi, so 1 radian becomes about 57.3
 			// degrees.
-			float num6 = num2 * 180f / 3.14f;
+			float pos_angle = start_rector * 180f / 3.14f;
 			// Facing is mirrored and offset by 80 degrees, e.g. the second shot at about 57.3
 			// degrees gets y = 22.7.
-			float num7 = (0f - num6) + 80f;
-			Vector3 eulerAngles = gameObject.transform.eulerAngles;
-			eulerAngles.y = num7;
-			gameObject.transform.eulerAngles = eulerAngles;
-			ins_array.Push(gameObject);
-			num2 += num3;
+			float rot_angle = -pos_angle + 80f;
+			Vector3 eulerAngles = inst_obj.transform.eulerAngles;
+			eulerAngles.y = rot_angle;
+			inst_obj.transform.eulerAngles = eulerAngles;
+			ins_array.Push(inst_obj);
+			start_rector += step_rector;
 		}
 	}
 
@@ -141,9 +141,8 @@ public class shot_enemy : MonoBehaviour
 		// included, is advanced along its own forward axis.
 		if (gobj.GetComponentsInChildren(typeof(Transform)) != null)
 		{
-			UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-			array = (UnityScript.Lang.Array)gobj.GetComponentsInChildren(typeof(Transform));
-			System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
+			UnityScript.Lang.Array objs_array = (UnityScript.Lang.Array)gobj.GetComponentsInChildren(typeof(Transform));
+			System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(objs_array);
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
@@ -151,18 +150,18 @@ public class shot_enemy : MonoBehaviour
 				{
 					current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Transform));
 				}
-				Transform transform = (Transform)current;
-				transform.position += transform.forward * Time.deltaTime * (float)shot_speed;
-				UnityRuntimeServices.Update(enumerator, transform);
+				Transform tmp_compo = (Transform)current;
+				tmp_compo.position += tmp_compo.forward * Time.deltaTime * (float)shot_speed;
+				UnityRuntimeServices.Update(enumerator, tmp_compo);
 			}
 		}
 		else
 		{
 			// This branch also spins the bullet 10 degrees per frame about y, so its path curves.
 			gobj.transform.position += gobj.transform.forward * Time.deltaTime * (float)shot_speed;
-			float y = gobj.transform.eulerAngles.y + 10f;
+			float angle_y = gobj.transform.eulerAngles.y + 10f;
 			Vector3 eulerAngles = gobj.transform.eulerAngles;
-			eulerAngles.y = y;
+			eulerAngles.y = angle_y;
 			gobj.transform.eulerAngles = eulerAngles;
 		}
 	}
@@ -174,11 +173,11 @@ public class shot_enemy : MonoBehaviour
 	public virtual void move_pattern10(GameObject gobj)
 	{
 		gobj.transform.position += gobj.transform.forward * Time.deltaTime * (float)shot_speed;
-		float x = gobj.transform.position.x;
+		float pos_x = gobj.transform.position.x;
 		Vector3 position = gobj.transform.position;
 		// Adds a sideways wobble of at most 0.1 units that oscillates at 6 radians per second of
 		// game time.
-		position.x = x + Mathf.Sin(Time.time * 6f) / 10f;
+		position.x = pos_x + Mathf.Sin(Time.time * 6f) / 10f;
 		gobj.transform.position = position;
 	}
 
