@@ -25,33 +25,33 @@ public class message_scene : MonoBehaviour
 
 	public void Start()
 	{
-		if ((string)Application.loadedLevelName == "stage1")
+		if (Application.loadedLevelName == "stage1")
 		{
 			StartCoroutine_Auto(this.setmessage(0));
 		}
-		if ((string)Application.loadedLevelName == "stage2")
+		if (Application.loadedLevelName == "stage2")
 		{
 			StartCoroutine_Auto(this.setmessage(1));
 		}
-		if ((string)Application.loadedLevelName == "stage3")
+		if (Application.loadedLevelName == "stage3")
 		{
 			StartCoroutine_Auto(this.setmessage(2));
 		}
-		if ((string)Application.loadedLevelName == "stage4")
+		if (Application.loadedLevelName == "stage4")
 		{
 			StartCoroutine_Auto(this.setmessage(3));
 		}
-		if ((string)Application.loadedLevelName == "stage5")
+		if (Application.loadedLevelName == "stage5")
 		{
 			StartCoroutine_Auto(this.setmessage(4));
 		}
-		if ((string)Application.loadedLevelName == "stage7")
+		if (Application.loadedLevelName == "stage7")
 		{
 			StartCoroutine_Auto(this.setmessage(7));
 		}
 		// Only the "clear" scene falls through to the ending script. Any other unlisted scene
 		// queues nothing.
-		if ((string)Application.loadedLevelName != "clear")
+		if (Application.loadedLevelName != "clear")
 		{
 			return;
 		}
@@ -146,7 +146,7 @@ public class message_scene : MonoBehaviour
 		}
 		// Called once here to show the first line without a click. Later lines advance from
 		// Update.
-		if ((string)Application.loadedLevelName == "clear")
+		if (Application.loadedLevelName == "clear")
 		{
 			showmessage_nonstop();
 		}
@@ -166,7 +166,7 @@ public class message_scene : MonoBehaviour
 		{
 			return;
 		}
-		if ((string)Application.loadedLevelName == "clear")
+		if (Application.loadedLevelName == "clear")
 		{
 			showmessage_nonstop();
 		}
@@ -188,8 +188,8 @@ public class message_scene : MonoBehaviour
 		{
 			string text = mes[0].ToString();
 			// Splitting on ',' gives [speaker, text, image]. Each entry needs at least two commas,
-			// or array[2] is out of range.
-			string[] array = text.Split(new char[1] { (char)Convert.ToChar(",") });
+			// or words[2] is out of range.
+			string[] words = text.Split(new char[1] { ',' });
 			if (GameObject.Find("message_img") != null)
 			{
 				GameObject.Find("message_img").guiTexture.enabled = false;
@@ -197,11 +197,11 @@ public class message_scene : MonoBehaviour
 			GameObject.Find("message_img").guiTexture.enabled = true;
 			GameObject.Find("message_name").guiText.enabled = true;
 			GameObject.Find("message_text").guiText.enabled = true;
-			GameObject.Find("message_name").guiText.text = array[0];
-			GameObject.Find("message_text").guiText.text = array[1];
-			if (array[2] != String.Empty)
+			GameObject.Find("message_name").guiText.text = words[0];
+			GameObject.Find("message_text").guiText.text = words[1];
+			if (words[2] != String.Empty)
 			{
-				GameObject.Find("message_img").guiTexture.texture = (Texture)Resources.Load(array[2]);
+				GameObject.Find("message_img").guiTexture.texture = (Texture)Resources.Load(words[2]);
 			}
 			// Removes the shown entry, so the next call displays the following line.
 			mes.splice(0, 1, new object[0]);
@@ -227,7 +227,7 @@ public class message_scene : MonoBehaviour
 		if (mes.length != 0)
 		{
 			string text = mes[0].ToString();
-			string[] array = text.Split(new char[1] { (char)Convert.ToChar(",") });
+			string[] words = text.Split(new char[1] { ',' });
 			if (GameObject.Find("message_img") != null)
 			{
 				GameObject.Find("message_img").guiTexture.enabled = false;
@@ -235,11 +235,11 @@ public class message_scene : MonoBehaviour
 			GameObject.Find("message_img").guiTexture.enabled = true;
 			GameObject.Find("message_name").guiText.enabled = true;
 			GameObject.Find("message_text").guiText.enabled = true;
-			GameObject.Find("message_name").guiText.text = array[0];
-			GameObject.Find("message_text").guiText.text = array[1];
-			if (array[2] != String.Empty)
+			GameObject.Find("message_name").guiText.text = words[0];
+			GameObject.Find("message_text").guiText.text = words[1];
+			if (words[2] != String.Empty)
 			{
-				GameObject.Find("message_img").guiTexture.texture = (Texture)Resources.Load(array[2]);
+				GameObject.Find("message_img").guiTexture.texture = (Texture)Resources.Load(words[2]);
 			}
 			mes.splice(0, 1, new object[0]);
 		}
@@ -270,7 +270,7 @@ public class message_scene : MonoBehaviour
 			{
 				if (mes.length != 0)
 				{
-					((Component)this).gameObject.guiText.text = mes[0].ToString();
+					gameObject.guiText.text = mes[0].ToString();
 				}
 				// Scaled time, so this stalls while timeScale is 0.
 				yield return new WaitForSeconds((float)messpeed);
@@ -283,7 +283,7 @@ public class message_scene : MonoBehaviour
 		// The window is hidden only if the queue ended up empty.
 		if (mes.length == 0)
 		{
-			((Component)this).gameObject.guiText.text = String.Empty;
+			gameObject.guiText.text = String.Empty;
 			GameObject.Find("message_window").guiTexture.enabled = false;
 		}
 	}

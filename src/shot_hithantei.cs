@@ -19,18 +19,18 @@ public class shot_hithantei : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider hit)
 	{
-		if (!(((Component)hit).tag == "Player"))
+		if (hit.tag != "Player")
 		{
-			if (!(((Component)hit).tag == "playershot"))
+			if (hit.tag != "playershot")
 			{
 				// Any hit other than the player or a player shot destroys this bullet first; the
 				// tag checks after it still run this frame.
-				UnityEngine.Object.Destroy(base.gameObject);
-				if (((Component)hit).gameObject.tag == "enemy" || ((Component)hit).gameObject.tag == "enemyboss")
+				UnityEngine.Object.Destroy(gameObject);
+				if (hit.gameObject.tag == "enemy" || hit.gameObject.tag == "enemyboss")
 				{
-					((status)((Component)hit).gameObject.GetComponent(typeof(status))).rensaflg = 1;
+					((status)hit.gameObject.GetComponent(typeof(status))).rensaflg = 1;
 					// Assumes the enemy carries both status and hit_enemy components.
-					StartCoroutine_Auto(((hit_enemy)((Component)hit).gameObject.GetComponent(typeof(hit_enemy))).death_chk(((Component)hit).gameObject));
+					StartCoroutine_Auto(((hit_enemy)hit.gameObject.GetComponent(typeof(hit_enemy))).death_chk(hit.gameObject));
 				}
 			}
 		}
