@@ -141,7 +141,7 @@ public class stage : MonoBehaviour
 	{
 		// Spawn counts are zeroed before the tagged enemies are destroyed.
 		enemy_zero();
-		((GUIText) GameObject.Find("message_clear").guiText).enabled = true;
+		GameObject.Find("message_clear").guiText.enabled = true;
 		GameObject.Find("clear_effect").SendMessage("clear_effect");
 		GameObject.Find("kagerou").animation.Play("atk1");
 		// Only objects already tagged "enemy" at this moment are destroyed; an empty result leaves
@@ -158,7 +158,7 @@ public class stage : MonoBehaviour
 		// The clear sequence waits 5 seconds before the second message and 4 more before loading,
 		// so 9 seconds pass between timeout and the next scene.
 		yield return new WaitForSeconds(5);
-		((GUIText) GameObject.Find("message_clear2").guiText).enabled = true;
+		GameObject.Find("message_clear2").guiText.enabled = true;
 		yield return new WaitForSeconds(4);
 		// clear is reset before LoadLevel so the next scene does not start in the cleared state.
 		global.clear = 0;
@@ -170,7 +170,7 @@ public class stage : MonoBehaviour
 	public virtual IEnumerator clear_stage2()
 	{
 		enemy_zero();
-		((GUIText) GameObject.Find("message_clear").guiText).enabled = true;
+		GameObject.Find("message_clear").guiText.enabled = true;
 		GameObject.Find("clear_effect").SendMessage("clear_effect");
 		GameObject.Find("kagerou").animation.Play("atk1");
 		GameObject[] objs = GameObject.FindGameObjectsWithTag("enemy");
@@ -183,7 +183,7 @@ public class stage : MonoBehaviour
 			UnityEngine.Object.Destroy(item);
 		}
 		yield return new WaitForSeconds(5);
-		((GUIText) GameObject.Find("message_clear2").guiText).enabled = true;
+		GameObject.Find("message_clear2").guiText.enabled = true;
 		yield return new WaitForSeconds(4);
 		global.clear = 0;
 		Application.LoadLevel("stage3");
@@ -192,7 +192,7 @@ public class stage : MonoBehaviour
 	public virtual IEnumerator clear_stage3()
 	{
 		enemy_zero();
-		((GUIText) GameObject.Find("message_clear").guiText).enabled = true;
+		GameObject.Find("message_clear").guiText.enabled = true;
 		GameObject.Find("clear_effect").SendMessage("clear_effect");
 		GameObject.Find("kagerou").animation.Play("atk1");
 		GameObject[] objs = GameObject.FindGameObjectsWithTag("enemy");
@@ -205,7 +205,7 @@ public class stage : MonoBehaviour
 			UnityEngine.Object.Destroy(item);
 		}
 		yield return new WaitForSeconds(5);
-		((GUIText) GameObject.Find("message_clear2").guiText).enabled = true;
+		GameObject.Find("message_clear2").guiText.enabled = true;
 		yield return new WaitForSeconds(4);
 		global.clear = 0;
 		Application.LoadLevel("stage4");
@@ -214,7 +214,7 @@ public class stage : MonoBehaviour
 	public virtual IEnumerator clear_stage4()
 	{
 		enemy_zero();
-		((GUIText) GameObject.Find("message_clear").guiText).enabled = true;
+		GameObject.Find("message_clear").guiText.enabled = true;
 		GameObject.Find("clear_effect").SendMessage("clear_effect");
 		GameObject.Find("kagerou").animation.Play("atk1");
 		GameObject[] objs = GameObject.FindGameObjectsWithTag("enemy");
@@ -227,7 +227,7 @@ public class stage : MonoBehaviour
 			UnityEngine.Object.Destroy(item);
 		}
 		yield return new WaitForSeconds(5);
-		((GUIText) GameObject.Find("message_clear2").guiText).enabled = true;
+		GameObject.Find("message_clear2").guiText.enabled = true;
 		yield return new WaitForSeconds(4);
 		global.clear = 0;
 		Application.LoadLevel("stage5");
@@ -236,7 +236,7 @@ public class stage : MonoBehaviour
 	public virtual IEnumerator clear_stage5()
 	{
 		enemy_zero();
-		((GUIText) GameObject.Find("message_clear").guiText).enabled = true;
+		GameObject.Find("message_clear").guiText.enabled = true;
 		GameObject.Find("clear_effect").SendMessage("clear_effect");
 		GameObject.Find("kagerou").animation.Play("atk1");
 		GameObject[] objs = GameObject.FindGameObjectsWithTag("enemy");
@@ -249,7 +249,7 @@ public class stage : MonoBehaviour
 			UnityEngine.Object.Destroy(item);
 		}
 		yield return new WaitForSeconds(5);
-		((GUIText) GameObject.Find("message_clear2").guiText).enabled = true;
+		GameObject.Find("message_clear2").guiText.enabled = true;
 		yield return new WaitForSeconds(4);
 		global.clear = 0;
 		Application.LoadLevel("stage6");
@@ -258,7 +258,7 @@ public class stage : MonoBehaviour
 	public virtual IEnumerator clear_stage6()
 	{
 		enemy_zero();
-		((GUIText) GameObject.Find("message_clear").guiText).enabled = true;
+		GameObject.Find("message_clear").guiText.enabled = true;
 		GameObject.Find("clear_effect").SendMessage("clear_effect");
 		GameObject.Find("kagerou").animation.Play("atk1");
 		GameObject[] objs = GameObject.FindGameObjectsWithTag("enemy");
@@ -271,7 +271,7 @@ public class stage : MonoBehaviour
 			UnityEngine.Object.Destroy(item);
 		}
 		yield return new WaitForSeconds(5);
-		((GUIText) GameObject.Find("message_clear2").guiText).enabled = true;
+		GameObject.Find("message_clear2").guiText.enabled = true;
 		yield return new WaitForSeconds(4);
 		global.clear = 0;
 		Application.LoadLevel("stage7");
@@ -280,7 +280,7 @@ public class stage : MonoBehaviour
 	public virtual IEnumerator clear_stage7()
 	{
 		enemy_zero();
-		((GUIText) GameObject.Find("message_clear").guiText).enabled = true;
+		GameObject.Find("message_clear").guiText.enabled = true;
 		GameObject.Find("clear_effect").SendMessage("clear_effect");
 		GameObject.Find("kagerou").animation.Play("atk1");
 		GameObject[] objs = GameObject.FindGameObjectsWithTag("enemy");
@@ -293,7 +293,7 @@ public class stage : MonoBehaviour
 			UnityEngine.Object.Destroy(item);
 		}
 		yield return new WaitForSeconds(5);
-		((GUIText) GameObject.Find("message_clear2").guiText).enabled = true;
+		GameObject.Find("message_clear2").guiText.enabled = true;
 		yield return new WaitForSeconds(4);
 		global.clear = 0;
 		// The last stage loads the "clear" scene instead of another stage.
@@ -307,8 +307,7 @@ public class stage : MonoBehaviour
 		// throw before it.
 		if (GameObject.Find("enemypoint").GetComponentsInChildren(typeof(enemy_generater)) != null)
 		{
-			UnityScript.Lang.Array enemyarray = new UnityScript.Lang.Array();
-			enemyarray = (UnityScript.Lang.Array) GameObject.Find("enemypoint").GetComponentsInChildren(typeof(enemy_generater));
+			UnityScript.Lang.Array enemyarray = (UnityScript.Lang.Array) GameObject.Find("enemypoint").GetComponentsInChildren(typeof(enemy_generater));
 			Component i;
 			System.Collections.IEnumerator enumerator;
 			

@@ -61,22 +61,22 @@ public class stage2 : MonoBehaviour
 		// Counters are cleared before the enemies are destroyed, so the spawners do not wait on
 		// objects that are about to disappear.
 		enemy_zero();
-		((Behaviour)GameObject.Find("Message_clear").guiText).enabled = true;
+		GameObject.Find("Message_clear").guiText.enabled = true;
 		// Only objects tagged "enemy" are removed; objects tagged "enemyboss" stay.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("enemy");
-		int index = 0;
-		GameObject[] array2 = array;
-		int num = array2.Length;
-		while (index < num)
+		GameObject[] objs = GameObject.FindGameObjectsWithTag("enemy");
+		int i = 0;
+		GameObject[] list = objs;
+		int len = list.Length;
+		while (i < len)
 		{
-			UnityEngine.Object.Destroy(array2[index]);
+			UnityEngine.Object.Destroy(list[i]);
 			// Destroy takes effect after the frame ends, so the name can still be read here.
-			print(((UnityEngine.Object)array2[index]).name);
-			index++;
+			print(list[i].name);
+			i++;
 		}
 		// The clear message stays on screen for 3 seconds before stage 2 begins.
 		yield return new WaitForSeconds(3f);
-		((Behaviour)GameObject.Find("Message_clear").guiText).enabled = false;
+		GameObject.Find("Message_clear").guiText.enabled = false;
 		// Stage is set to 2 before the spawners are configured, which keeps the Update check from
 		// matching stage 1 again.
 		global.stage = 2;
