@@ -235,9 +235,9 @@ public GameObject target;
 			
 			{
 				// Only y is taken from the bob; x and z stay where the chase left them.
-				var dollarTmp1 = gameObject.transform.position;
-				dollarTmp1.y = RuntimeServices.UnboxSingle(Y);
-				gameObject.transform.position = dollarTmp1;
+				var position = gameObject.transform.position;
+				position.y = RuntimeServices.UnboxSingle(Y);
+				gameObject.transform.position = position;
 			}
 			
 			
@@ -257,9 +257,9 @@ public GameObject target;
 
 
 		{
-			var dollarTmp2 = gameObject.transform.position;
-			dollarTmp2.y = RuntimeServices.UnboxSingle(Y);
-			gameObject.transform.position = dollarTmp2;
+			var position = gameObject.transform.position;
+			position.y = RuntimeServices.UnboxSingle(Y);
+			gameObject.transform.position = position;
 		}
 		
 			
