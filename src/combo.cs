@@ -14,7 +14,7 @@ public class combo : MonoBehaviour
 	[NonSerialized]
 public static float cd;
 public int chain;
-public float ctime = ((float) 0.5);
+public float ctime = 0.5f;
 public GameObject clabel;
 	
 	

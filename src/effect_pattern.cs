@@ -27,13 +27,13 @@ public GameObject powerup_effect_prefab;
 	 
 	gobj.guiText.enabled = true;
 	// Fades in from transparent over 0.8 seconds.
-	iTween.FadeFrom (gobj, 0, ((float) 0.8));
+	iTween.FadeFrom (gobj, 0, 0.8f);
 			
 	yield return new WaitForSeconds(2);
 			
-	iTween.FadeTo (gobj, 0, ((float) 0.8));
+	iTween.FadeTo (gobj, 0, 0.8f);
 	// Waits out the fade so the text is hidden only after it reaches alpha 0.
-	yield return new WaitForSeconds(((float) 0.8));
+	yield return new WaitForSeconds(0.8f);
 			
 	gobj.guiText.enabled = false;
 	}
@@ -45,12 +45,12 @@ public GameObject powerup_effect_prefab;
  {
 		
 		gobj.guiText.enabled = true;
-		iTween.FadeFrom (gobj, 0, ((float) 0.8));
+		iTween.FadeFrom (gobj, 0, 0.8f);
 		
 		yield return new WaitForSeconds(6);
 		
-		iTween.FadeTo (gobj, 0, ((float) 0.8));
-		yield return new WaitForSeconds(((float) 0.8));
+		iTween.FadeTo (gobj, 0, 0.8f);
+		yield return new WaitForSeconds(0.8f);
 		
 		gobj.guiText.enabled = false;
 	}
@@ -61,12 +61,12 @@ public GameObject powerup_effect_prefab;
 	 
 		// Shown for 5 seconds, faded over 0.8, then the renderer is turned off.
 		gobj.renderer.enabled = true;
-		iTween.FadeFrom (gobj, 0, ((float) 0.8));
+		iTween.FadeFrom (gobj, 0, 0.8f);
 		
 		yield return new WaitForSeconds(5);
 		
-		iTween.FadeTo (gobj, 0, ((float) 0.8));
-		yield return new WaitForSeconds(((float) 0.8));
+		iTween.FadeTo (gobj, 0, 0.8f);
+		yield return new WaitForSeconds(0.8f);
 		
 		gobj.renderer.enabled = false;
 	}
