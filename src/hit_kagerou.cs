@@ -20,10 +20,10 @@ public class hit_kagerou : MonoBehaviour
     {
         // Idle is only forced while no game over or clear is active and "damage1" is not playing,
         // so the hit animation finishes first.
-        if (global.gameover == 0 && global.clear == 0 && !base.animation.IsPlaying("damage1"))
+        if (global.gameover == 0 && global.clear == 0 && !animation.IsPlaying("damage1"))
         {
-            base.animation["idle"].speed = 0.5f;
-            base.animation.Play("idle");
+            animation["idle"].speed = 0.5f;
+            animation.Play("idle");
         }
     }
 
@@ -60,13 +60,13 @@ public class hit_kagerou : MonoBehaviour
                 if (global.gameover == 0)
                     global.gameover = 1;
                 
-                base.animation.Play("damage2");
+                animation.Play("damage2");
                 // Asks the "main" object to run its gameover with 5.0 as the argument.
                 GameObject.Find("main").SendMessage("gameover", 5.0f);
             }
             else
             {
-                base.animation.Play("damage1");
+                animation.Play("damage1");
                 Instantiate(
                     damage_effect, 
                     GameObject.Find("damageposition").transform.position, 
@@ -87,12 +87,12 @@ public class hit_kagerou : MonoBehaviour
             {
                 if (global.gameover == 0)
                     global.gameover = 1;
-                base.animation.Play("damage2");
+                animation.Play("damage2");
                 GameObject.Find("main").SendMessage("gameover", 5.0f);
             }
             else
             {
-                base.animation.Play("damage1");
+                animation.Play("damage1");
                 Instantiate(
                     damage_effect, 
                     GameObject.Find("damageposition").transform.position, 

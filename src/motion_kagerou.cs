@@ -10,8 +10,8 @@ public class motion_kagerou : MonoBehaviour
 {
     public virtual void Start()
     {
-        base.animation["idle"].speed = 0.5f;
-        base.animation.Play("idle");
+        animation["idle"].speed = 0.5f;
+        animation.Play("idle");
     }
 
     public virtual void Update()

@@ -30,7 +30,7 @@ public class playermove : MonoBehaviour
     public virtual void FixedUpdate()
     {
         
-        CharacterController controller = (CharacterController) ((Component) this).GetComponent(typeof(CharacterController));
+        CharacterController controller = (CharacterController) GetComponent(typeof(CharacterController));
         // Reset every step: gravity is a fixed downward speed, not an accumulated fall.
         moveDirection = Vector3.zero;
         moveDirection.y -= gravity;
@@ -39,15 +39,15 @@ public class playermove : MonoBehaviour
         {
             // Sound and the 13-unit lunge only start a new attack, but pressing during atk3
             // restarts the animation.
-            if (!base.animation.IsPlaying("atk3"))
+            if (!animation.IsPlaying("atk3"))
             {
-                base.audio.Play();
+                audio.Play();
                 iTween.MoveAdd(gameObject, Vector3.forward * 13, 2);
             }
             // Layer 2 lets the attack play over the walk/idle crossfades on lower layers.
-            base.animation["atk3"].layer = 2;
-            base.animation["atk3"].speed = 2.0f;
-            base.animation.Play("atk3");
+            animation["atk3"].layer = 2;
+            animation["atk3"].speed = 2.0f;
+            animation.Play("atk3");
         }
         if (inputVec.magnitude > 0.1f)
         {
@@ -55,11 +55,11 @@ public class playermove : MonoBehaviour
             // vector.
             transform.rotation = Quaternion.LookRotation(inputVec);
             moveDirection += transform.forward * speed;
-            base.animation["walk"].speed = 0.5f;
-            base.animation.CrossFade("walk");
+            animation["walk"].speed = 0.5f;
+            animation.CrossFade("walk");
         }
         else
-            base.animation.CrossFade("idle");
+            animation.CrossFade("idle");
         controller.Move(moveDirection * Time.deltaTime);
         // A limit of 0 disables that axis; crossing ±limit snaps the axis back to its value from
         // the previous step.
