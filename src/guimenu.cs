@@ -38,7 +38,7 @@ public class guimenu : MonoBehaviour
 	{
 		// Waits for php.getscore to be filled before drawing, since ranking_menu_gui indexes slots
 		// 0 to 9 of both php lists.
-		if((guiflg == 1) && ((object)(php.getscore)!= null))
+		if((guiflg == 1) && (php.getscore != null))
 		{
 			ranking_menu_gui();
 		}

@@ -72,6 +72,6 @@ public class hpbarkanri : MonoBehaviour
     public virtual void Main()
     {
         // The target is the parent object, so this must be attached as a child.
-        target = ((GameObject) ((Component) transform.parent).gameObject);
+        target = transform.parent.gameObject;
     }
 }

@@ -55,10 +55,10 @@ public class php : MonoBehaviour
         int i = 0;
         while (i < words.Length - 1)
         {
-            tmp = (UnityScript.Lang.Array) (System.Array) (words[i].Split(new char[]{','}));
+            tmp = (UnityScript.Lang.Array) words[i].Split(new char[]{','});
             // Rows fill index i in both static arrays, so names and scores stay aligned by index.
-            php.getscore[i] = ((object) tmp[0]);
-            php.getname[i] = ((object) tmp[1]);
+            php.getscore[i] = tmp[0];
+            php.getname[i] = tmp[1];
             i++;
         }
     }

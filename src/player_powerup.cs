@@ -18,7 +18,7 @@ public class player_powerup : MonoBehaviour
     /// </summary>
     public virtual void power_up()
     {
-        ((effect_pattern) (((GameObject) GameObject.Find("main")).GetComponent(typeof(effect_pattern)))).powerup_effect(GameObject.Find("usuba"));
+        ((effect_pattern) GameObject.Find("main").GetComponent(typeof(effect_pattern))).powerup_effect(GameObject.Find("usuba"));
         global.nowpower++;
         if (global.nowpower > 7)
         {

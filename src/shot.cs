@@ -276,13 +276,13 @@ public class shot : MonoBehaviour
         // with its spin never runs.
         if (gobj.GetComponentsInChildren(typeof(Transform)) != null)
         {
-            UnityScript.Lang.Array objs_array = (UnityScript.Lang.Array) (System.Array) (gobj.GetComponentsInChildren(typeof(Transform)));
+            UnityScript.Lang.Array objs_array = (UnityScript.Lang.Array) gobj.GetComponentsInChildren(typeof(Transform));
             Transform tmp_compo;
             IEnumerator enumerator1 = UnityRuntimeServices.GetEnumerator(objs_array);
             while (enumerator1.MoveNext())
             {
                 tmp_compo = (Transform) enumerator1.Current;
-                ((Transform) ((Component) tmp_compo).transform).position=(((Transform) ((Component) tmp_compo).transform).position + ((Transform) ((Component) tmp_compo).transform).forward * Time.deltaTime * (float) shot_speed);
+                tmp_compo.position=(tmp_compo.position + tmp_compo.forward * Time.deltaTime * (float) shot_speed);
                 UnityRuntimeServices.Update(enumerator1, tmp_compo);
             }
         }
