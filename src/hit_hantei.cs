@@ -39,7 +39,7 @@ public class hit_hantei : MonoBehaviour
             // Pushes the enemy 10 units opposite this object's forward over 2 seconds.
             iTween.MoveAdd(hit.gameObject, transform.forward * (-10), 2);
             GameObject.Find("buki").GetComponent("combo").SendMessage("ApplyCombo");
-            GameObject effect_obj = (GameObject) UnityEngine.Object.Instantiate(
+            UnityEngine.Object.Instantiate(
                                effect1prefab, 
                                GameObject.Find("Bone_001_L_006").transform.position, 
                                transform.rotation
@@ -52,15 +52,12 @@ public class hit_hantei : MonoBehaviour
     /// </summary>
     public virtual IEnumerator damage_effect(System.Object damage)
     {
-        var vectortmp = GameObject.Find("damageposition").transform.position;
         UnityEngine.Object damage_text_obj = Instantiate(
                                     Resources.Load("text_damage_prefab"), 
                                     GameObject.Find("damageposition").transform.position, 
                                     GameObject.Find("damageposition").transform.rotation
                                 );
-        System.Object rand = null;
         System.Object randx = null;
-        rand = UnityEngine.Random.seed;
         randx = UnityEngine.Random.Range(0,20000);
         // The random name lets GameObject.Find pick this copy; two copies drawing the same number
         // in 0..19999 would clash.
