@@ -75,69 +75,69 @@ public class guimenu : MonoBehaviour
 	{
 		//背景部
 		string name2;
-		string name3;
+		string score2;
 		name2 = ((string)php.getname[0]);
-		name3 = ((string)php.getscore[0]);
+		score2 = ((string)php.getscore[0]);
 		GUI.Box(new Rect(110f, 50f, 800f, 600f), "スコアランキング");
 		// Same ten-row layout as gui_ranking with a fixed origin: rows 50 pixels apart from y =
 		// 90.
 		GUI.Label(new Rect(50f, 90f, 300f, 300f), "1位", style);
 		GUI.Label(new Rect(130f, 90f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 90f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 90f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[1]);
-		name3 = ((string)php.getscore[1]);
+		score2 = ((string)php.getscore[1]);
 		GUI.Label(new Rect(50f, 140f, 300f, 300f), "2位", style);
 		GUI.Label(new Rect(130f, 140f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 140f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 140f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[2]);
-		name3 = ((string)php.getscore[2]);
+		score2 = ((string)php.getscore[2]);
 		GUI.Label(new Rect(50f, 190f, 300f, 300f), "3位", style);
 		GUI.Label(new Rect(130f, 190f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 190f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 190f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[3]);
-		name3 = ((string)php.getscore[3]);
+		score2 = ((string)php.getscore[3]);
 		GUI.Label(new Rect(50f, 240f, 300f, 300f), "4位", style);
 		GUI.Label(new Rect(130f, 240f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 240f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 240f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[4]);
-		name3 = ((string)php.getscore[4]);
+		score2 = ((string)php.getscore[4]);
 		GUI.Label(new Rect(50f, 290f, 300f, 300f), "5位", style);
 		GUI.Label(new Rect(130f, 290f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 290f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 290f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[5]);
-		name3 = ((string)php.getscore[5]);
+		score2 = ((string)php.getscore[5]);
 		GUI.Label(new Rect(50f, 340f, 300f, 300f), "6位", style);
 		GUI.Label(new Rect(130f, 340f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 340f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 340f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[6]);
-		name3 = ((string)php.getscore[6]);
+		score2 = ((string)php.getscore[6]);
 		GUI.Label(new Rect(50f, 390f, 300f, 300f), "7位", style);
 		GUI.Label(new Rect(130f, 390f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 390f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 390f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[7]);
-		name3 = ((string)php.getscore[7]);
+		score2 = ((string)php.getscore[7]);
 		GUI.Label(new Rect(50f, 440f, 300f, 300f), "8位", style);
 		GUI.Label(new Rect(130f, 440f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 440f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 440f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[8]);
-		name3 = ((string)php.getscore[8]);
+		score2 = ((string)php.getscore[8]);
 		GUI.Label(new Rect(50f, 490f, 300f, 300f), "9位", style);
 		GUI.Label(new Rect(130f, 490f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 490f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 490f, 300f, 300f), score2, style);
 		
 		name2 = ((string)php.getname[9]);
-		name3 = ((string)php.getscore[9]);
+		score2 = ((string)php.getscore[9]);
 		GUI.Label(new Rect(50f, 540f, 300f, 300f), "10位", style);
 		GUI.Label(new Rect(130f, 540f, 300f, 300f), name2, style);
-		GUI.Label(new Rect(290f, 540f, 300f, 300f), name3, style);
+		GUI.Label(new Rect(290f, 540f, 300f, 300f), score2, style);
 		
 			GUI.Label(new Rect(300f, 650f, 300f, 300f), "名前登録", style);
 			//入力フィールド
